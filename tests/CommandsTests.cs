@@ -42,9 +42,10 @@ namespace LspGetBlockReferencies.Tests
 		}
 
 		[Fact]
-		public void NoArgumentOrNoTextGivesEmptyList()
+		public void NoArgumentNoTextOrUnknownNameGivesEmptyList()
 		{
-			foreach (ResultBuffer _Arg in new[] { null, new ResultBuffer { new TypedValue((int)LispDataType.Int32, 5) } })
+			Application.DocumentManager.MdiActiveDocument = new Document(new Database());
+			foreach (ResultBuffer _Arg in new[] { null, new ResultBuffer { new TypedValue((int)LispDataType.Int32, 5) }, new ResultBuffer { new TypedValue((int)LispDataType.Text, "Window") } })
 			{
 				Assert.Equal(new[] { (int)LispDataType.ListBegin, (int)LispDataType.ListEnd }, Commands.lspBlockElementsToLayer(_Arg).AsArray().Select(_Value => _Value.TypeCode));
 			}

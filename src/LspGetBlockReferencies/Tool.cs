@@ -34,8 +34,8 @@ namespace LspGetBlockReferencies
 			using(Transaction _Trans = _db.TransactionManager.StartTransaction())
 			{
 				BlockTable _BlockTable = (BlockTable)_Trans.GetObject(_db.BlockTableId, OpenMode.ForRead);
-				// An unknown block name throws here, since the indexer does not return an empty
-				// id.
+				// An unknown block name gives an empty list, since the indexer would throw.
+				if (!_BlockTable.Has(_Name)) return _OIDs;
 				ObjectId _BlockTableRec_ID = _BlockTable[_Name];
 				_BlockTable.Close();
 				BlockTableRecord _BlockTableRec = (BlockTableRecord)_Trans.GetObject(_BlockTableRec_ID, OpenMode.ForRead);

@@ -138,6 +138,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
 		/// throws for a name that no block has
 		/// </summary>
 		public ObjectId this[string _Name] { get { return _Records[_Name]; } }
+		/// <summary>
+		/// whether a block has the name
+		/// </summary>
+		public bool Has(string _Name) { return _Records.ContainsKey(_Name); }
 	}
 	#endregion
 
