@@ -33,7 +33,7 @@ namespace LspGetBlockReferencies.Tests
 			_Db.AddBlockReference(_Db.CurrentSpaceId, _Wall);
 			Application.DocumentManager.MdiActiveDocument = new Document(_Db);
 
-			TypedValue[] _Result = Commands.lspBlockElementsToLayer(new ResultBuffer { new TypedValue((int)LispDataType.Text, "Door") }).AsArray();
+			TypedValue[] _Result = Commands.lspGetBlockReferencies(new ResultBuffer { new TypedValue((int)LispDataType.Text, "Door") }).AsArray();
 
 			Assert.Equal((int)LispDataType.ListBegin, _Result.First().TypeCode);
 			Assert.Equal((int)LispDataType.ListEnd, _Result.Last().TypeCode);
@@ -47,7 +47,7 @@ namespace LspGetBlockReferencies.Tests
 			Application.DocumentManager.MdiActiveDocument = new Document(new Database());
 			foreach (ResultBuffer _Arg in new[] { null, new ResultBuffer { new TypedValue((int)LispDataType.Int32, 5) }, new ResultBuffer { new TypedValue((int)LispDataType.Text, "Window") } })
 			{
-				Assert.Equal(new[] { (int)LispDataType.ListBegin, (int)LispDataType.ListEnd }, Commands.lspBlockElementsToLayer(_Arg).AsArray().Select(_Value => _Value.TypeCode));
+				Assert.Equal(new[] { (int)LispDataType.ListBegin, (int)LispDataType.ListEnd }, Commands.lspGetBlockReferencies(_Arg).AsArray().Select(_Value => _Value.TypeCode));
 			}
 		}
 	}

@@ -24,7 +24,7 @@ namespace LspGetBlockReferencies.ToolMain
 		/// Called from LISP as (cod-GetBlockReferencies "name") and returns a list of entity names.
 		/// </summary>
 		[LispFunction("cod-GetBlockReferencies")]
-		public static ResultBuffer lspBlockElementsToLayer(ResultBuffer _arg)
+		public static ResultBuffer lspGetBlockReferencies(ResultBuffer _arg)
 		{
 			ResultBuffer _result = new ResultBuffer();
 			_result.Add(new TypedValue((int)LispDataType.ListBegin));
